@@ -26,6 +26,7 @@ public class CheatsForDessertedIsland : MonoBehaviour {
 		fpsdisplayobj = gamequestsobj.GetComponent<FPSDisplay>();
 		// The FPS display starts hidden. Only Backspace, with cheats armed, shows it.
 		fpsdisplayobj.enabled = false;
+		thesuperhose = FindObjectOfType<SuperHose>();
 
 	}
 	

@@ -252,7 +252,7 @@ public class GameObjectives : MonoBehaviour
 			go1.GetComponent<LineRenderer> ().enabled = true;
 
 
-			if (listofnodes.Count > 1) {
+			if (listofnodes.Count > 0) {
 				listofnodes [listofnodes.Count - 1].GetComponent<LineRenderer> ().enabled = true;
 			}
 

@@ -40,6 +40,7 @@ public class SpawnObjects : MonoBehaviour {
         {
             SpawnSharks();
         }
+        SpawnGrowableObjects();
     }
 
 	void Start () {

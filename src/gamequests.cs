@@ -145,10 +145,12 @@ public class gamequests : MonoBehaviour
 
     public void PlayIntroSound1()
     {
+        AudioSource.PlayClipAtPoint(IntroSound1, transform.position);
     }
 
     public void PlayIntroSound2()
     {
+        AudioSource.PlayClipAtPoint(IntroSound2, transform.position);
     }
     public void PlayFirstJellyBeanSound()
     {

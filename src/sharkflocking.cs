@@ -136,9 +136,8 @@ public class sharkflocking : MonoBehaviour
 
 		heading = heading / sharkcount;
 
-		// Negates the averaged neighbour position itself rather than the offset from this fish, so
-		// the push points away from the world origin side of the group.
-		heading = heading * -1;
+		// Points from the neighbours' average position to this fish, away from the neighbours.
+		heading = transform.position - heading;
 
 		heading.Normalize ();
 

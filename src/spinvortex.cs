@@ -19,6 +19,7 @@ public class spinvortex  : MonoBehaviour
 
 	public bool spinenabled;
 	public bool blooming;
+	float startbloomintensity;
 
 
 	void Start () 
@@ -29,6 +30,7 @@ public class spinvortex  : MonoBehaviour
 		shaftsHAHAshafts = GetComponent <SunShafts>();
 
 		thebloom = GetComponent <BloomOptimized>(); 
+		startbloomintensity = thebloom.intensity;
 		blooming = false;
 
 		// All three effects start off and are only enabled for the burst.
@@ -118,8 +120,8 @@ public class spinvortex  : MonoBehaviour
 		}
 		else
 		{
-			// This resets blur radius, not bloom intensity, whenever blooming is off.
-			shaftsHAHAshafts.sunShaftBlurRadius = 2f;
+			// Resets bloom intensity to its Start value whenever blooming is off.
+			thebloom.intensity = startbloomintensity;
 			increasingangle1 = true;
 
 

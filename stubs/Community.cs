@@ -1,0 +1,34 @@
+// Stand-in for two community scripts, ExtendedFlycam and FPSDisplay, written from the scripts' calls.
+using UnityEngine;
+
+/// <summary>While cheatcamenabled, W/S and A/D move its object.</summary>
+public class ExtendedFlycam : MonoBehaviour
+{
+	public bool cheatcamenabled;
+	public float speed = 50;
+
+	void Update()
+	{
+		if (!cheatcamenabled) return;
+		float ahead = (Input.GetKey(KeyCode.W) ? 1 : 0) - (Input.GetKey(KeyCode.S) ? 1 : 0);
+		float side = (Input.GetKey(KeyCode.D) ? 1 : 0) - (Input.GetKey(KeyCode.A) ? 1 : 0);
+		transform.position += (transform.forward * ahead + transform.right * side) * speed * Time.deltaTime;
+	}
+}
+
+/// <summary>While enabled, logs the frame rate once a second.</summary>
+public class FPSDisplay : MonoBehaviour
+{
+	float elapsed;
+	int frames;
+
+	void Update()
+	{
+		frames++;
+		elapsed += Time.deltaTime;
+		if (elapsed < 1) return;
+		Debug.Log("FPS " + (int)(frames / elapsed));
+		elapsed = 0;
+		frames = 0;
+	}
+}
