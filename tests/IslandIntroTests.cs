@@ -28,4 +28,19 @@ public class IslandIntroTests
 		Assert.Equal(1, Play.Alpha("questbackimage"));
 		Assert.True(player.canmove);
 	}
+
+	[Fact]
+	public void IntroEndsByItselfAfterTenSecondsOnlyOnceStarted()
+	{
+		var quests = Play.Island(started: false);
+		Play.Seconds(11);
+		Assert.False(quests.GameStarted);
+		Assert.False(Play.Get<FirstPersonController>("Player").canmove);
+		Play.Key(KeyCode.Space);
+		Play.Seconds(9.9f);
+		Assert.True(quests.playingintro);
+		Play.Seconds(0.2f);
+		Assert.False(quests.playingintro);
+		Assert.True(Play.Get<FirstPersonController>("Player").canmove);
+	}
 }
