@@ -5,7 +5,7 @@ using UnityEngine;
 public class ExtendedFlycam : MonoBehaviour
 {
 	public bool cheatcamenabled;
-	public float speed = 50;
+	const float speed = 50;
 
 	void Update()
 	{

@@ -26,16 +26,16 @@ namespace UnityEngine
 		public static Vector3 forward => new Vector3(0, 0, 1);
 		public static Vector3 right => new Vector3(1, 0, 0);
 		public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
-		public Vector3 normalized { get { var v = this; v.Normalize(); return v; } }
+		internal Vector3 normalized { get { var v = this; v.Normalize(); return v; } }
 		public void Normalize()
 		{
 			float m = magnitude;
 			this = m > 1e-5f ? this / m : zero;
 		}
 		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
-		public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
-		public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
-		public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
+		internal static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
+		internal static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
+		internal static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
 		{
 			t = Mathf.Clamp01(t);
@@ -73,9 +73,9 @@ namespace UnityEngine
 			AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
 		public static Quaternion Euler(Vector3 e) => Euler(e.x, e.y, e.z);
 
-		public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
+		internal static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
 
-		public static Quaternion FromToRotation(Vector3 from, Vector3 to)
+		internal static Quaternion FromToRotation(Vector3 from, Vector3 to)
 		{
 			from.Normalize();
 			to.Normalize();
@@ -159,7 +159,7 @@ namespace UnityEngine
 	{
 		public const float Infinity = float.PositiveInfinity;
 		public static float Sin(float f) => (float)Math.Sin(f);
-		public static float Clamp01(float f) => f < 0 ? 0 : f > 1 ? 1 : f;
+		internal static float Clamp01(float f) => f < 0 ? 0 : f > 1 ? 1 : f;
 		public static float PingPong(float t, float length)
 		{
 			float m = t % (2 * length);

@@ -8,7 +8,7 @@ namespace UnityStandardAssets.Characters.FirstPerson
 	{
 		public bool canmove = true;
 		public bool m_Jump, redsuperjump, greensuperjump, bluesuperjump, touchingice, flightenabled, sheepbaa;
-		public float walkspeed = 5, jumpspeed = 5, gravity = 20;
+		const float walkspeed = 5, jumpspeed = 5, gravity = 20;
 		Vector3 walk;
 		float vertical, groundheight;
 		bool jumping;

@@ -28,7 +28,7 @@ namespace UnityEngine
 			}
 		}
 
-		public Vector3 lossyScale => parent == null ? localScale : Vector3.Scale(parent.lossyScale, localScale);
+		internal Vector3 lossyScale => parent == null ? localScale : Vector3.Scale(parent.lossyScale, localScale);
 
 		public Vector3 position
 		{
