@@ -43,7 +43,6 @@ namespace UnityEngine
 	{
 		internal List<Component> components = new List<Component>();
 		internal bool active = true;
-		internal bool prefab;
 		public string tag = "Untagged";
 
 		public GameObject() : this("New Game Object") { }
