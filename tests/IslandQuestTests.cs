@@ -72,6 +72,17 @@ public class IslandQuestTests
 	}
 
 	[Fact]
+	public void BurstOnThePlayerCountsItsBeans()
+	{
+		Play.Island();
+		Play.Find("Player").transform.localScale = new Vector3(3, 3, 3);
+		Play.MoveInto("sheepexploder", "Player");
+		Beans(0);
+		Assert.Equal("3/3", Play.Text("JellyBeansText"));
+		Assert.Equal(0, Count("jellybean(Clone)"));
+	}
+
+	[Fact]
 	public void ClickedSheepIsCarriedThrownAndPennedForQuest0()
 	{
 		Play.Island();
