@@ -822,6 +822,7 @@ public class gamequests : MonoBehaviour
     {
 
         badtrip = true;
+        badtripparticles.enableEmission = true;
         badtripparticles.Play();
         RenderSettings.skybox = inverted;
         GameObject[] jelloplatforms;

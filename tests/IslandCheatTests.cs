@@ -25,6 +25,9 @@ public class IslandCheatTests
 		Assert.False(Play.Get<ParticleSystem>("Scorching_Smoke").isPlaying);
 		Assert.False(q.badtrip);
 		Assert.Equal("normal", RenderSettings.skybox.name);
+		q.ActivateBadTripMode();
+		var smoke = Play.Get<ParticleSystem>("Scorching_Smoke");
+		Assert.True(smoke.isPlaying && smoke.enableEmission);
 	}
 
 	[Fact]
