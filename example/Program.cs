@@ -1,20 +1,26 @@
 using System;
+using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
 /// Runs a scene the way Unity would: `SCENE [STEP...]`. The scene runs for 2 s, then each STEP
-/// (a KeyCode name pressed for one frame, or mouseN@X,Y: button N clicked at that screen point)
-/// is followed by 1 s of frames. At the end every text on screen is printed.
+/// (a KeyCode name pressed for one frame, mouseN@X,Y: button N clicked at that screen point, or
+/// OBJECT.Method[:ARG]: that message sent to the scene's object of that name) is followed by 1 s
+/// of frames. A step that fits none of these prints the usage line and exits 1. At the end every
+/// text on screen is printed.
 /// </summary>
 public static class Program
 {
+	const string Usage = "usage: SCENE [STEP...], SCENE being island, river or bratafen; STEP a key name, mouseN@X,Y or OBJECT.Method[:ARG]";
+
 	public static int Main(string[] args)
 	{
 		if (args.Length == 0 || Scenes.Build(args[0]) == null)
 		{
-			Console.WriteLine("usage: SCENE [STEP...], SCENE being island, river or bratafen; STEP a key name or mouseN@X,Y");
+			Console.WriteLine(Usage);
 			return 1;
 		}
 		bool running = Run(120);
@@ -22,21 +28,34 @@ public static class Program
 		{
 			if (!running) break;
 			Console.WriteLine("> " + step);
-			if (step.StartsWith("mouse"))
+			var mouse = Regex.Match(step, @"^mouse([0-2])@(-?\d+(?:\.\d+)?),(-?\d+(?:\.\d+)?)$");
+			int dot = step.Split(':')[0].LastIndexOf('.');
+			if (mouse.Success)
 			{
-				string[] parts = step.Substring(5).Split('@', ',');
-				int button = int.Parse(parts[0]);
-				Input.mousePosition = new Vector3(float.Parse(parts[1]), float.Parse(parts[2]), 0);
+				int button = int.Parse(mouse.Groups[1].Value);
+				Input.mousePosition = new Vector3(float.Parse(mouse.Groups[2].Value, CultureInfo.InvariantCulture), float.Parse(mouse.Groups[3].Value, CultureInfo.InvariantCulture), 0);
 				Engine.PressMouse(button);
 				running = Run(1);
 				Engine.ReleaseMouse(button);
 			}
-			else
+			else if (!step.StartsWith("mouse") && Enum.GetNames<KeyCode>().Contains(step, StringComparer.OrdinalIgnoreCase))
 			{
 				var key = Enum.Parse<KeyCode>(step, true);
 				Engine.Press(key);
 				running = Run(1);
 				Engine.Release(key);
+			}
+			else if (dot > 0 && GameObject.Find(step.Substring(0, dot)) is GameObject target)
+			{
+				// As a scene's button or event does in Unity: OBJECT.Method or OBJECT.Method:ARG.
+				string[] call = step.Substring(dot + 1).Split(':', 2);
+				object arg = call.Length < 2 ? null : int.TryParse(call[1], out int n) ? n : call[1];
+				target.SendMessage(call[0], arg);
+			}
+			else
+			{
+				Console.WriteLine(Usage);
+				return 1;
 			}
 			running = running && Run(60);
 		}
