@@ -10,9 +10,7 @@ public class ExtendedFlycam : MonoBehaviour
 	void Update()
 	{
 		if (!cheatcamenabled) return;
-		float ahead = (Input.GetKey(KeyCode.W) ? 1 : 0) - (Input.GetKey(KeyCode.S) ? 1 : 0);
-		float side = (Input.GetKey(KeyCode.D) ? 1 : 0) - (Input.GetKey(KeyCode.A) ? 1 : 0);
-		transform.position += (transform.forward * ahead + transform.right * side) * speed * Time.deltaTime;
+		transform.position += Input.WalkDirection(transform) * speed * Time.deltaTime;
 	}
 }
 

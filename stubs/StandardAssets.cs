@@ -17,9 +17,7 @@ namespace UnityStandardAssets.Characters.FirstPerson
 		{
 			sheepbaa = false;
 			if (!canmove) return;
-			float ahead = (Input.GetKey(KeyCode.W) ? 1 : 0) - (Input.GetKey(KeyCode.S) ? 1 : 0);
-			float side = (Input.GetKey(KeyCode.D) ? 1 : 0) - (Input.GetKey(KeyCode.A) ? 1 : 0);
-			Vector3 wanted = (transform.forward * ahead + transform.right * side) * walkspeed;
+			Vector3 wanted = Input.WalkDirection(transform) * walkspeed;
 			// On ice the walking velocity slides toward the wanted one instead of taking it at once.
 			walk = touchingice ? Vector3.Lerp(walk, wanted, Time.deltaTime) : wanted;
 			transform.position += walk * Time.deltaTime;
