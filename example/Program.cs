@@ -38,7 +38,7 @@ public static class Program
 				running = Run(1);
 				Engine.ReleaseMouse(button);
 			}
-			else if (!step.StartsWith("mouse") && Enum.GetNames<KeyCode>().Contains(step, StringComparer.OrdinalIgnoreCase))
+			else if (Enum.GetNames<KeyCode>().Contains(step, StringComparer.OrdinalIgnoreCase))
 			{
 				var key = Enum.Parse<KeyCode>(step, true);
 				Engine.Press(key);

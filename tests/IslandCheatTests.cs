@@ -12,21 +12,21 @@ public class IslandCheatTests
 		var q = Play.Island();
 		var take = Play.Get<Animation>("wobblyjelly")["Take 001"];
 		var jello = Play.Get<Renderer>("jelloplatform1").material;
+		var smoke = Play.Get<ParticleSystem>("Scorching_Smoke");
 		jello.color = Color.red;
 		Assert.Equal(20, take.speed);
 		q.ActivateBadTripMode();
 		Play.Frames(1);
-		Assert.True(Play.Get<ParticleSystem>("Scorching_Smoke").isPlaying);
+		Assert.True(smoke.isPlaying);
 		Assert.Equal("inverted", RenderSettings.skybox.name);
 		Assert.Equal("ice", jello.mainTexture.name);
 		Assert.Equal(Color.white, jello.color);
 		Assert.Equal(30, take.speed);
 		q.ActivateGoodTripMode();
-		Assert.False(Play.Get<ParticleSystem>("Scorching_Smoke").isPlaying);
+		Assert.False(smoke.isPlaying);
 		Assert.False(q.badtrip);
 		Assert.Equal("normal", RenderSettings.skybox.name);
 		q.ActivateBadTripMode();
-		var smoke = Play.Get<ParticleSystem>("Scorching_Smoke");
 		Assert.True(smoke.isPlaying && smoke.enableEmission);
 	}
 
