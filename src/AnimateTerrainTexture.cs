@@ -11,7 +11,10 @@ public class AnimateTerrainTexture : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// The offset grows by 0.1 per second on both axes, e.g. (0.5, 0.5) after five seconds.
-		theterrain.terrainData.splatPrototypes[0].tileOffset = new Vector2(Time.time, Time.time) * 0.1f ;
+		// splatPrototypes hands out a copy, so the changed array is set back.
+		SplatPrototype[] splats = theterrain.terrainData.splatPrototypes;
+		splats[0].tileOffset = new Vector2(Time.time, Time.time) * 0.1f ;
+		theterrain.terrainData.splatPrototypes = splats;
 		theterrain.terrainData.RefreshPrototypes ();
 	}
 }

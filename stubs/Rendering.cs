@@ -83,7 +83,10 @@ namespace UnityEngine
 
 	public class TerrainData : Object
 	{
-		public SplatPrototype[] splatPrototypes = { new SplatPrototype() };
+		SplatPrototype[] splats = { new SplatPrototype() };
+		/// <summary>Like Unity, hands out and takes copies: a change counts once the array is set back.</summary>
+		public SplatPrototype[] splatPrototypes { get => Copy(splats); set => splats = Copy(value); }
+		static SplatPrototype[] Copy(SplatPrototype[] from) => from.Select(p => new SplatPrototype { tileOffset = p.tileOffset }).ToArray();
 		public void RefreshPrototypes() { }
 	}
 
