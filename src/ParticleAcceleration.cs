@@ -14,8 +14,7 @@ public class ParticleAcceleration : MonoBehaviour
     {
         particleSystem = GetComponent<ParticleSystem>();
 
-        // Sized from the particle count at this moment only, so Update rewrites just these
-        // particles each frame.
+        // Update reads the live particles again each frame, as their count changes.
         particles = new ParticleSystem.Particle[particleSystem.particleCount];
 
         particleSystem.GetParticles(particles);
@@ -24,6 +23,8 @@ public class ParticleAcceleration : MonoBehaviour
 
     void Update()
     {
+        particles = new ParticleSystem.Particle[particleSystem.particleCount];
+        particleSystem.GetParticles(particles);
 
         for (int i = 0; i < particles.Length; i++)
         {

@@ -213,15 +213,17 @@ public class IslandWorldTests
 	}
 
 	[Fact]
-	public void ParticlesAliveAtStartSpeedUp()
+	public void ParticlesAliveAtStartAndEmittedLaterSpeedUp()
 	{
 		Scenes.Island();
 		var ps = Play.Get<ParticleSystem>("fireflies");
 		ps.SetParticles(new ParticleSystem.Particle[1], 1);
+		Play.Frames(1);
+		ps.SetParticles(new ParticleSystem.Particle[2], 2);
 		Play.Frames(10);
-		var p = new ParticleSystem.Particle[1];
-		ps.GetParticles(p);
-		Assert.True(p[0].velocity.x > 0);
+		var p = new ParticleSystem.Particle[2];
+		Assert.Equal(2, ps.GetParticles(p));
+		Assert.All(p, q => Assert.True(q.velocity.x > 0));
 	}
 
 	[Fact]
