@@ -130,10 +130,12 @@ public class GameObjectives : MonoBehaviour
 	void GameObjectivesRunning ()
 	{
 		// The timer only counts down once started. When it reaches zero or below, all node input
-		// stops.
+		// stops, and a node still being dragged is dropped where it is.
 		if (GameStarted&&GameObjectiveTimeLimit>0) {
 			GameObjectiveTimeLimit-=Time.deltaTime;
 			HandleInput ();
+		} else if (nodeisbeingdragged) {
+			DropNode ();
 		}
 	}
 
@@ -163,7 +165,11 @@ public class GameObjectives : MonoBehaviour
 		nodeThatIsBeingDragged.GetComponent<LineRenderer> ().enabled = true;
 
 		// The previous node's segment was hidden when the drag began. Re-inserting at
-		// recalledIndex puts the node back in its old place in the path.
+		// recalledIndex puts the node back in its old place in the path, or at its end where
+		// nodes were deleted during the drag.
+		if (recalledIndex > listofnodes.Count) {
+			recalledIndex = listofnodes.Count;
+		}
 		if (recalledIndex > 0) {
 			listofnodes [recalledIndex - 1].GetComponent<LineRenderer> ().enabled = true;
 		}

@@ -19,7 +19,7 @@ public class RiverTests
 	static LineRenderer Line(GameObject node) => node.GetComponent<LineRenderer>();
 
 	[Fact]
-	public void AnyKeyStartsTheTimerAndClicksStopAtZero()
+	public void AnyKeyStartsTheTimerAndAtZeroClicksStopAndADraggedNodeDrops()
 	{
 		var o = River();
 		Play.Seconds(1);
@@ -27,9 +27,19 @@ public class RiverTests
 		Play.Key(KeyCode.W);
 		Play.Seconds(1);
 		Assert.InRange(o.GameObjectiveTimeLimit, 58.9f, 59.1f);
-		Play.Seconds(60);
 		Place(960);
-		Assert.Empty(o.listofnodes);
+		var node = o.listofnodes[0];
+		Engine.PressMouse(0);
+		Play.Seconds(60);
+		Assert.False(o.nodeisbeingdragged);
+		Assert.Equal(new[] { node }, o.listofnodes);
+		var at = node.transform.position;
+		Input.mousePosition = new Vector3(1200, 540, 0);
+		Play.Frames(1);
+		Assert.Equal(at, node.transform.position);
+		Engine.ReleaseMouse(0);
+		Place(1200);
+		Assert.Single(o.listofnodes);
 	}
 
 	[Fact]
