@@ -101,8 +101,8 @@ public class spinvortex  : MonoBehaviour
 			if (increasingangle1 == true)
 			{
 				
-				// Bloom climbs by 0.15 per frame past 1.4 then falls; no lower bound turns it back
-				// up.
+				// Bloom climbs by 0.15 per frame past 1.4, then falls below its Start value and
+				// climbs again.
 				thebloom.intensity+=0.15f;
 
 			}
@@ -116,6 +116,10 @@ public class spinvortex  : MonoBehaviour
 				
 				thebloom.intensity-=0.15f;
 
+			}
+			if (thebloom.intensity < startbloomintensity)
+			{
+				increasingangle1 = true;
 			}
 		}
 		else

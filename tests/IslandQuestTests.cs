@@ -55,7 +55,13 @@ public class IslandQuestTests
 		Assert.True(shafts.enabled && bloom.enabled);
 		Assert.NotEqual(2, shafts.sunShaftBlurRadius);
 		Assert.NotEqual(before, bloom.intensity);
-		Play.Seconds(0.7f);
+		float least = before;
+		for (int i = 0; i < 42; i++)
+		{
+			Play.Frames(1);
+			least = System.Math.Min(least, bloom.intensity);
+		}
+		Assert.True(least >= 0);
 		Assert.False(shafts.enabled);
 		Assert.Equal(before, bloom.intensity);
 		Beans(2);
