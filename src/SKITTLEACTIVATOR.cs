@@ -43,8 +43,9 @@ public class SKITTLEACTIVATOR : MonoBehaviour {
             exploderforthis.spawningjellybeans = true;
             skittlescollected++;
             GameQuestsObj.QuestProgress();
-            // Invoked by name, so renaming the method breaks it; an earlier skittle's stop can cut
-            // a later burst short.
+            // Invoked by name, so renaming the method breaks it; an earlier skittle's stop is
+            // cancelled, so each skittle's burst lasts its full two seconds.
+            CancelInvoke("TURNOFFPUBES");
             Invoke("TURNOFFPUBES", 2.0f);       
             // Destroying the skittle keeps it from counting twice.
             Destroy(other.gameObject);
