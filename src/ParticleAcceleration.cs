@@ -14,7 +14,8 @@ public class ParticleAcceleration : MonoBehaviour
     {
         particleSystem = GetComponent<ParticleSystem>();
 
-        // Update reads the live particles again each frame, as their count changes.
+        // Update reads the live particles again each frame, and resizes the array when their count
+        // changes.
         particles = new ParticleSystem.Particle[particleSystem.particleCount];
 
         particleSystem.GetParticles(particles);
@@ -23,7 +24,8 @@ public class ParticleAcceleration : MonoBehaviour
 
     void Update()
     {
-        particles = new ParticleSystem.Particle[particleSystem.particleCount];
+        if (particles.Length != particleSystem.particleCount)
+            particles = new ParticleSystem.Particle[particleSystem.particleCount];
         particleSystem.GetParticles(particles);
 
         for (int i = 0; i < particles.Length; i++)
