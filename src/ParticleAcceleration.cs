@@ -31,17 +31,14 @@ public class ParticleAcceleration : MonoBehaviour
         for (int i = 0; i < particles.Length; i++)
         {
             ParticleSystem.Particle particle = particles[i];
-            float newSpeed = 0f;
-
-
-                newSpeed = particle.velocity.magnitude + accel * Time.deltaTime;
+            float newSpeed = particle.velocity.magnitude + accel * Time.deltaTime;
 
 
             // Speed is added equally to x, y and z, so velocity grows along the diagonal.
             Vector3 dir = new Vector3(1, 1, 1);
             float dist = newSpeed * Time.deltaTime;
             Debug.Log("speed is " + newSpeed);
-            particle.velocity += (dist) * dir;
+            particle.velocity += dist * dir;
 
             particles[i] = particle;
         }

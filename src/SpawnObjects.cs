@@ -27,7 +27,7 @@ public class SpawnObjects : MonoBehaviour {
             //Randmpos
             Vector3 blegh = new Vector3(UnityEngine.Random.Range(100, 200), UnityEngine.Random.Range(10, 30), UnityEngine.Random.Range(100, 200));
             //Spawn the randos
-            GameObject awwwlook = (GameObject)Instantiate(growableobject1, blegh, Quaternion.identity);
+            Instantiate(growableobject1, blegh, Quaternion.identity);
         }
     }
 	// Use this for initialization

@@ -169,8 +169,7 @@ public class gamequests : MonoBehaviour
             introimage.transform.localScale = Vector3.Lerp(introimage.transform.localScale, endscale, Time.deltaTime * speedofintro);
         }
 
-        var Pos = new Vector3();
-        Pos = introimage.GetComponent<RectTransform>().position;
+        var Pos = introimage.GetComponent<RectTransform>().position;
 
         if (Pos.x < 60.2f)
         {
@@ -204,7 +203,7 @@ public class gamequests : MonoBehaviour
         Debug.Log("screenwidth is  " + Screen.width + " " + Screen.height);
 
         //if less than 1.6 screen is a square screen
-        if ((float)Screen.width / (float)Screen.height < 1.6)
+        if ((float)Screen.width / Screen.height < 1.6)
         {
             smallmode = true;
         }
@@ -260,7 +259,7 @@ public class gamequests : MonoBehaviour
         dothething1.CrossFadeAlpha(0f, 0f, true);
         dothething2.CrossFadeAlpha(0f, 0f, true);
         dothething3.CrossFadeAlpha(0f, 0f, true);
-        check0.CrossFadeAlpha(0f, 0f, false); ;
+        check0.CrossFadeAlpha(0f, 0f, false);
         check1.CrossFadeAlpha(0f, 0f, false);
         check2.CrossFadeAlpha(0f, 0f, false);
         quescompleteparticleschronogale = GameObject.Find("Chrono_Gale").GetComponent<ParticleSystem>();
@@ -311,15 +310,15 @@ public class gamequests : MonoBehaviour
         // mark's position moved 1275 right and 275 up, and Update slides a completed quest text
         // toward it.
         newquest0textpos = check0.rectTransform.position;
-        newquest0textpos.x += (1275);
+        newquest0textpos.x += 1275;
         newquest0textpos.y += 275f;
         origquest0postext = sheepcollectiontext.rectTransform.position;
         newquest1textpos = check1.rectTransform.position;
-        newquest1textpos.x += (1275);
+        newquest1textpos.x += 1275;
         newquest1textpos.y += 275f;
         origquest1postext = skittlecollectiontext.rectTransform.position;
         newquest2textpos = check2.rectTransform.position;
-        newquest2textpos.x += (1275);
+        newquest2textpos.x += 1275;
         newquest2textpos.y += 275f;
         origquest2postext = lollipopcollectiontext.rectTransform.position;
     }
@@ -539,7 +538,7 @@ public class gamequests : MonoBehaviour
         }
         else
         {
-            sheepcollectiontext.rectTransform.localScale = new Vector3(1f, 1f, 1f);
+            sheepcollectiontext.rectTransform.localScale = origscaletext;
         }
     }
 
